@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ListItem : MonoBehaviour {
+    
+    public Text number;
+    public Text text;
+
+    GameObject miniMan;
+
+    public void SetItem(int num, float distance, GameObject miniManObj, int manIndex)
+    {
+        number.text = num.ToString() + ".";
+        // Distance is shown with no decimals, followed by the character index in brackets.
+        text.text = distance.ToString("0.") + " (" + manIndex + ")";
+
+        if (miniManObj != null)
+        {
+            // A copy of the prefab is placed under this row, 150 units right of the anchor; a null
+            // prefab shows text only.
+            miniMan = (GameObject) Instantiate(miniManObj);
+            miniMan.transform.SetParent(transform, false);
+            miniMan.GetComponent<RectTransform>().anchoredPosition = new Vector2(150, 0);
+        }
+    }
+
+}
