@@ -23,8 +23,10 @@ public class Instantiator : MonoBehaviour {
 
 	public void CreateGroundObject(GameObject obj)
 	{
-		// Takes the next pooled object in order; num is never wrapped, so the pool must have been
-		// filled by InitBuffer first and at most 100 calls made before it is refilled.
+		// Takes the next pooled object in order; the pool is filled from obj on first use and again
+		// once all its objects are handed out.
+		if (buffer == null || num >= buffer.Length)
+			InitBuffer(obj);
 		GameObject buff = buffer[num];
 		buff.transform.position = normalPos.position;
 		buff.SetActive(true);

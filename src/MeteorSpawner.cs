@@ -41,8 +41,8 @@ public class MeteorSpawner : MonoBehaviour
 		// Time left until the next spawn; e.g. period 10, offset 2, running 15: 10 - (13 % 10) =
 		// 7.
 		float passedTime = timePeriod - ((totalTime - timeOffset) % timePeriod);
-		// Before the first spawn this is period minus elapsed, not the time left on the offset.
-		float passedTime2 = timePeriod - totalTime;
+		// Before the first spawn this is the time left on the offset.
+		float passedTime2 = timeOffset - totalTime;
 		if (totalTime > timeOffset){
 			return passedTime;
 		}

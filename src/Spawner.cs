@@ -36,9 +36,8 @@ public class Spawner : MonoBehaviour
 		CancelInvoke("Spawn");
 		float totalTime = Time.time - startTime;
 		float passedTime = timePeriod - ((totalTime - timeOffset) % timePeriod);
-		// Before the first spawn, the time left is worked out from elapsed time alone, ignoring
-		// the offset.
-		float passedTime2 = timePeriod - (totalTime % timePeriod);
+		// Before the first spawn, the time left is what remains of the offset.
+		float passedTime2 = timeOffset - totalTime;
 		if (totalTime > timeOffset){
 			return passedTime;
 		}

@@ -1,0 +1,6 @@
+// Stand-in for Unity's AudioClip: a named blank sound.
+namespace UnityEngine;
+
+public class AudioClip : Object
+{
+}

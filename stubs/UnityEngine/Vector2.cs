@@ -1,0 +1,23 @@
+// Stand-in for Unity's Vector2.
+namespace UnityEngine;
+
+public struct Vector2
+{
+	public float x, y;
+
+	public Vector2(float x, float y) { this.x = x; this.y = y; }
+
+	public static Vector2 zero { get { return new Vector2(0, 0); } }
+	public static Vector2 up { get { return new Vector2(0, 1); } }
+	public static Vector2 right { get { return new Vector2(1, 0); } }
+
+	public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
+	public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
+	public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
+	public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+	public static Vector2 operator *(float d, Vector2 a) { return a * d; }
+	public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
+	public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+	public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
+	public override string ToString() { return string.Format("({0:F1}, {1:F1})", x, y); }
+}
