@@ -63,7 +63,7 @@ public static class Build
 			root.AddComponent<MinimanDeath>().deathSound = new[] { Clip("death") };
 			GameObject ball = Node("Ball", root, tag: "Miniman");
 			Body(ball, true);
-			Box<BoxCollider2D>(ball, 1, 1);
+			Box<BoxCollider2D>(ball, 1, 3);
 			jumping run = ball.AddComponent<jumping>();
 			run.speed = 10;
 			run.move = 10;
@@ -72,10 +72,10 @@ public static class Build
 			jump.jumpSounds = new[] { Clip("jump") };
 			ball.AddComponent<SpriteRenderer>();
 			ball.AddComponent<AudioSource>();
-			GameObject shadow = Node("Shadow", root, 0, -0.6f);
+			GameObject shadow = Node("Shadow", root, 0, -1.6f);
 			following follow = shadow.AddComponent<following>();
 			follow.ball = ball.transform;
-			follow.y_corr = -0.6f;
+			follow.y_corr = -1.6f;
 			Box<BoxCollider2D>(shadow, 0.5f, 0.5f, true);
 			shadow.AddComponent<destroyer_secret>();
 			return Engine.Prefab(root);

@@ -148,7 +148,7 @@ public static class MainLevelScene
 
 		Object.Instantiate(plain, Vector3.zero, Quaternion.identity);
 		MenuManager mm = Node("MenuManager").AddComponent<MenuManager>();
-		mm.creator = Creator(2, 0.5f);
+		mm.creator = Creator(2, 1.5f);
 		mm.swipper = reverter;
 		GameObject canvas = Node("Canvas");
 		mm.StartPanel = Node("StartPanel", canvas);

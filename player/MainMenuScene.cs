@@ -89,6 +89,6 @@ public static class MainMenuScene
 		mm.ChallengePanel = Node("ChallengePanel", canvas, active: false);
 		Button("ChallengeBack", mm.ChallengePanel, mm.HideChallengePanel);
 
-		Creator(-3, 0.5f);
+		Creator(-3, 1.5f);
 	}
 }

@@ -163,7 +163,7 @@ public static class Engine
 			}
 		}
 		foreach (Transform t in go.transform.children.ToArray())
-			if (t.gameObject.activeSelf && go.activeInHierarchy == on)
+			if (t.gameObject.activeSelf && (!on || go.activeInHierarchy))
 				Switch(t.gameObject, on);
 	}
 
