@@ -47,6 +47,25 @@ public abstract class GameTest
 		RunUntil(() => Active("LoseMenu") || Active("ChallengeComplete"));
 	}
 
+	/// <summary>Starts the run on the first call, jumps from the ground, then taps in the air: how much that tap raised the climb.</summary>
+	protected static float TapInTheAir()
+	{
+		Rigidbody2D body = Runner().GetComponent<Rigidbody2D>();
+		if (!Active("StartPanel2"))
+			Engine.Run(0.6f);
+		else
+		{
+			Click("Play");
+			Engine.Run(1);
+			Engine.Tap();
+			Engine.Run(0.5f);
+		}
+		float before = body.velocity.y;
+		Engine.Tap();
+		Engine.Run(0.04f);
+		return body.velocity.y - before;
+	}
+
 	protected static string Output(Action act)
 	{
 		TextWriter console = Console.Out;

@@ -41,21 +41,9 @@ public class MainLevelTests : GameTest
 	public void RunnerRunsAtItsSpeedAndJumpsTwice()
 	{
 		Load("mainlevel");
-		Click("Play");
-		Engine.Run(1);
-		Rigidbody2D body = Runner().GetComponent<Rigidbody2D>();
-		Assert.Equal(10, body.velocity.x, 1);
-		Engine.Tap();
-		Engine.Run(0.5f);
-		float afterOne = body.velocity.y;
-		Engine.Tap();
-		Engine.Run(0.04f);
-		Assert.True(body.velocity.y > afterOne + 3);
-		Engine.Run(0.5f);
-		float afterTwo = body.velocity.y;
-		Engine.Tap();
-		Engine.Run(0.04f);
-		Assert.True(body.velocity.y < afterTwo);
+		Assert.True(TapInTheAir() > 3);
+		Assert.Equal(10, Runner().GetComponent<Rigidbody2D>().velocity.x, 1);
+		Assert.True(TapInTheAir() < 0);
 	}
 
 	[Fact]
@@ -172,7 +160,7 @@ public class MainLevelTests : GameTest
 	{
 		Load("mainlevel");
 		Click("Play");
-		Engine.Run(3.5f);
+		Engine.Run(2.6f);
 		Find<jumping>().StopMovement();
 		string[] ahead = Engine.Objects.Where(go => go.CompareTag("GroundBox") && go.transform.position.x > 0).OrderBy(go => go.transform.position.x).Select(go => go.name).ToArray();
 		Color colour = Find<Camera>().backgroundColor;

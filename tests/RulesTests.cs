@@ -47,15 +47,7 @@ public class RulesTests : GameTest
 	{
 		PrefsManager.SetHardMode(true);
 		Load("mainlevel");
-		Click("Play");
-		Engine.Run(1);
-		Rigidbody2D body = Runner().GetComponent<Rigidbody2D>();
-		Engine.Tap();
-		Engine.Run(0.5f);
-		float falling = body.velocity.y;
-		Engine.Tap();
-		Engine.Run(0.04f);
-		Assert.True(body.velocity.y < falling);
+		Assert.True(TapInTheAir() < 0);
 	}
 
 	[Fact]

@@ -32,7 +32,7 @@ public static class Physics2D
 					foreach (Collider2D solid in colliders.Where(c => !c.isTrigger && c.gameObject != rb.gameObject && (!c.attachedRigidbody || c.attachedRigidbody.isKinematic)))
 						PushOut(rb, own, solid);
 		}
-		HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
+		List<(Collider2D, Collider2D)> now = new List<(Collider2D, Collider2D)>();
 		for (int i = 0; i < colliders.Length; i++)
 			for (int j = i + 1; j < colliders.Length; j++)
 			{
@@ -46,7 +46,7 @@ public static class Physics2D
 			Send(a, b, message);
 			Send(b, a, message);
 		}
-		overlaps = now;
+		overlaps = new HashSet<(Collider2D, Collider2D)>(now);
 	}
 
 	static void Send(Collider2D to, Collider2D other, string message)
