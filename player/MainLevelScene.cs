@@ -17,7 +17,7 @@ public static class MainLevelScene
 		if (withCoin)
 			instantiator.coinPos = Node("CoinPos", piece, 10, 1).transform;
 		GameObject trigger = Node("LandTrigger", piece, 1, 1);
-		Box<BoxCollider2D>(trigger, 2, 2, true);
+		Box<BoxCollider2D>(trigger, 2, 100, true);
 		trigger.AddComponent<GroundTrigger>().coin = coin;
 		return piece;
 	}

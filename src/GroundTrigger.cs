@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On a ground piece: when the runner reaches it, the next piece is asked of LandBaron and placed by this piece's
-/// Instantiator, so the level goes on without end.
+/// On a ground piece: when the runner reaches it (any part of it, so also while it is invincible), the next piece is
+/// asked of LandBaron and placed by this piece's Instantiator, so the level goes on without end.
 /// </summary>
 public class GroundTrigger : MonoBehaviour {
 
@@ -11,7 +11,7 @@ public class GroundTrigger : MonoBehaviour {
 	private bool granted = false;
 
 	void OnTriggerEnter2D(Collider2D other){
-		if (!granted && other.CompareTag("Miniman")){
+		if (!granted && other.GetComponentInParent<MinimanDeath>()){
 			granted = true;
 			GetComponentInParent<Instantiator>().CreateGroundObject(FindObjectOfType<LandBaron>().GrantLand(), coin);
 		}
