@@ -31,6 +31,7 @@ public static class MainMenuScene
 		Button("Challenge", buttons, mm.ShowChallengePanel);
 		Button("Leaderboard", buttons, mm.GoogleShowLiderBoard);
 		Button("Achievements", buttons, mm.GoogleShowAchievements);
+		Button("SignIn", buttons, () => mm.GoogleAuthenticate(false));
 		Button("SignOut", buttons, mm.GoogleLogOut);
 		Button("Cheats", buttons, mm.ShowCharacterSelectPanelCheat);
 		Button("Facebook", buttons, mm.URLFacebook);

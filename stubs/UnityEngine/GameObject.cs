@@ -9,7 +9,6 @@ public class GameObject : Object
 
 	public string tag = "Untagged";
 	public Transform transform { get; private set; }
-	public GameObject gameObject { get { return this; } }
 
 	public GameObject(string name = "GameObject", params Type[] types)
 	{
@@ -85,8 +84,11 @@ public class GameObject : Object
 	public T GetComponentInParent<T>()
 	{
 		for (Transform t = transform; t != null; t = t.parent)
-			if (t.GetComponent<T>() != null)
-				return t.GetComponent<T>();
+		{
+			T found = t.GetComponent<T>();
+			if (found != null)
+				return found;
+		}
 		return default(T);
 	}
 
