@@ -180,6 +180,7 @@ public static class MainLevelScene
 		Button("Restart", mm.LoseMenuPanel, mm.RestartGame);
 		Button("Menu", mm.LoseMenuPanel, mm.GotoMainMenu);
 		mm.ChallangePanel = Node("ChallengeComplete", canvas, active: false);
+		Label("ChallengeText", mm.ChallangePanel, "CHALLENGE COMPLETE!");
 		Button("ChallengeRestart", mm.ChallangePanel, mm.RestartGame);
 		Button("ChallengeMenu", mm.ChallangePanel, mm.GotoMainMenu);
 	}
