@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public static class Build
 {
-	public const int characterCount = 6;
+	public static readonly int characterCount = MinimanMarket.Instance.prices.Length;
 
 	public static GameObject Node(string name, GameObject parent = null, float x = 0, float y = 0, string tag = "Untagged", bool active = true)
 	{
