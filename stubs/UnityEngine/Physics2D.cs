@@ -15,6 +15,7 @@ public static class Physics2D
 	internal static void Simulate(float dt)
 	{
 		Collider2D[] colliders = Colliders();
+		Collider2D[] solids = colliders.Where(c => !c.isTrigger && (!c.attachedRigidbody || c.attachedRigidbody.isKinematic)).ToArray();
 		foreach (Rigidbody2D rb in Object.FindObjectsOfType<Rigidbody2D>())
 		{
 			if (!rb.isKinematic)
@@ -29,15 +30,16 @@ public static class Physics2D
 				rb.rotation += rb.angularVelocity * dt;
 			if (!rb.isKinematic)
 				foreach (Collider2D own in rb.gameObject.GetComponents<Collider2D>().Where(c => c.enabled && !c.isTrigger))
-					foreach (Collider2D solid in colliders.Where(c => !c.isTrigger && c.gameObject != rb.gameObject && (!c.attachedRigidbody || c.attachedRigidbody.isKinematic)))
+					foreach (Collider2D solid in solids.Where(c => c.gameObject != rb.gameObject))
 						PushOut(rb, own, solid);
 		}
 		List<(Collider2D, Collider2D)> now = new List<(Collider2D, Collider2D)>();
+		Vector2[] min = colliders.Select(c => c.Min).ToArray(), max = colliders.Select(c => c.Max).ToArray();
 		for (int i = 0; i < colliders.Length; i++)
 			for (int j = i + 1; j < colliders.Length; j++)
 			{
 				Collider2D a = colliders[i], b = colliders[j];
-				if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && Overlap(a.Min, a.Max, b.Min, b.Max))
+				if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && Overlap(min[i], max[i], min[j], max[j]))
 					now.Add((a, b));
 			}
 		foreach ((Collider2D a, Collider2D b) in now)
