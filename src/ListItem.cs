@@ -14,6 +14,12 @@ public class ListItem : MonoBehaviour {
         // Distance is shown with no decimals, followed by the character index in brackets.
         text.text = distance.ToString("0.") + " (" + manIndex + ")";
 
+        // The copy shown by an earlier opening of the list goes before a new one is placed.
+        if (miniMan != null)
+        {
+            Destroy(miniMan);
+        }
+
         if (miniManObj != null)
         {
             // A copy of the prefab is placed under this row, 150 units right of the anchor; a null
