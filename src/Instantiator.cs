@@ -35,7 +35,7 @@ public class Instantiator : MonoBehaviour {
 			buff.transform.localScale = new Vector3(1f,-1f,1f);
 		// Passes the flip on so the pooled object's own Start inverts its fire emitter the same
 		// way.
-		buff.GetComponent<Instantiator>().selfInverted = selfInverted;;
+		buff.GetComponent<Instantiator>().selfInverted = selfInverted;
 	}
 
 	private void InitBuffer(GameObject obj)
@@ -45,7 +45,7 @@ public class Instantiator : MonoBehaviour {
 		num = 0;
 		for (int i = 0; i < buffer.Length; i++)
 		{
-			GameObject buff = (GameObject)Instantiate(obj, new Vector3( - 100,  - 100), Quaternion.identity);
+			GameObject buff = (GameObject)Instantiate(obj, new Vector3(-100, -100), Quaternion.identity);
 			buff.SetActive(false);
 			buffer[i] = buff;
 		}

@@ -69,8 +69,7 @@ public class Jump : IGameStart {
 		// Ray length of 1.6 units from the centre counts as standing on ground.
 		float hight = 1.6f;
 		Vector2 grav = - Vector2.up * GravitySGN();
-		RaycastHit2D leftcast = RayCast(Vector3.zero, hight, grav);
-		return leftcast;
+		return RayCast(Vector3.zero, hight, grav);
 	}
 
 	private RaycastHit2D RayCast(Vector3 vecOffset, float maxDist, Vector2 dir)

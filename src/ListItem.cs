@@ -24,7 +24,7 @@ public class ListItem : MonoBehaviour {
         {
             // A copy of the prefab is placed under this row, 150 units right of the anchor; a null
             // prefab shows text only.
-            miniMan = (GameObject) Instantiate(miniManObj);
+            miniMan = Instantiate(miniManObj);
             miniMan.transform.SetParent(transform, false);
             miniMan.GetComponent<RectTransform>().anchoredPosition = new Vector2(150, 0);
         }

@@ -137,7 +137,7 @@ public class MenuManager : MonoBehaviour
 
 	public void MinimanDeathEvent(float dist, float pos, bool diedByFire)
 	{
-        Challenger.Instance.SetDistance((int)Mathf.RoundToInt(dist));
+        Challenger.Instance.SetDistance(Mathf.RoundToInt(dist));
 
         // A reborn continues the same play, so it is not counted as a new one.
         if (!RandomProvider.isReborn)
@@ -261,10 +261,9 @@ public class MenuManager : MonoBehaviour
         {
 
         });
-        string eventName_r = "useReborn";
-        Dictionary<string, object> eventValues_r = new Dictionary<string, object>();
-        eventValues_r.Add("rebornClick", 1);
-        UnityAnalytics.CustomEvent(eventName_r, eventValues_r); 
+        Dictionary<string, object> eventValues = new Dictionary<string, object>();
+        eventValues.Add("rebornClick", 1);
+        UnityAnalytics.CustomEvent("useReborn", eventValues);
         UnPauseGame();
         gameStartEvent();		
 	}

@@ -47,11 +47,9 @@ public class MinimanDeath : IGameStart {
 			// times can be handed back in the same order.
 			RandomProvider.lastTimes = new float[spawners.Length + 1];
 			for (int i = 0; i < spawners.Length; i++){
-				float time = spawners[i].StopSpawning();
-				RandomProvider.lastTimes[i] = time;
+				RandomProvider.lastTimes[i] = spawners[i].StopSpawning();
 			}
-			float meteorTime = meteorSpawner.StopSpawning();
-			RandomProvider.lastTimes[spawners.Length] = meteorTime;
+			RandomProvider.lastTimes[spawners.Length] = meteorSpawner.StopSpawning();
 			pos.StopMovement();
 			if (isMeteorDeath)
 				Social.ReportProgress(achievementDarwinPrizeWinner, 100.0f, (bool success) => {});
@@ -85,8 +83,7 @@ public class MinimanDeath : IGameStart {
 
 	private void SetLose(){
 		Debug.Log("SetLose");
-		float fullpos = GetDistance();
-		MenuManager.menuManager.MinimanDeathEvent(fullpos, pos.GetXPos(), diedByFire);
+		MenuManager.menuManager.MinimanDeathEvent(GetDistance(), pos.GetXPos(), diedByFire);
 		// Deactivating the character also stops the repeating distance updates.
 		gameObject.SetActive(false);
 	}

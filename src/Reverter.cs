@@ -10,10 +10,9 @@ public class Reverter : MonoBehaviour {
 	public void Revert () {
 		ballPos = RandomProvider.lastXPos;
 		Debug.Log("ball pos: "+ ballPos);
-		Vector3 e = endSwitch.position;
 		// The end switch is placed 140 units behind this object, which then slides back 0.8 units
 		// per physics step until it reaches it.
-		e = this.transform.position;
+		Vector3 e = this.transform.position;
 		e.x -= 140f;
 		endSwitch.position = e;
 		revertCount = 0;
