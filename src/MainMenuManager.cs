@@ -200,9 +200,9 @@ public class MainMenuManager : MonoBehaviour
     void SetCharacter()
     {
         int ind = PrefsManager.MinimanIndex();
-        Toggle[] arr = characterSelectPanelCheat.GetComponentsInChildren<Toggle>();
+        Toggle[] toggles = characterSelectPanelCheat.GetComponentsInChildren<Toggle>();
         // Relies on the toggles being in the same order as character indexes.
-        arr[ind].isOn = true;
+        toggles[ind].isOn = true;
     }
 
     void LoadTops()

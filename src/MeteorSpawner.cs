@@ -40,13 +40,13 @@ public class MeteorSpawner : MonoBehaviour
 		float totalTime = Time.time - startTime;
 		// Time left until the next spawn; e.g. period 10, offset 2, running 15: 10 - (13 % 10) =
 		// 7.
-		float passedTime = timePeriod - ((totalTime - timeOffset) % timePeriod);
+		float timeToNextSpawn = timePeriod - ((totalTime - timeOffset) % timePeriod);
 		// Before the first spawn this is the time left on the offset.
-		float passedTime2 = timeOffset - totalTime;
+		float timeToFirstSpawn = timeOffset - totalTime;
 		if (totalTime > timeOffset){
-			return passedTime;
+			return timeToNextSpawn;
 		}
-		return passedTime2;
+		return timeToFirstSpawn;
 	}
 
 	private void SpawnEvent()

@@ -9,7 +9,7 @@ public class MinimanDeath : IGameStart {
 	public bool notDie;
 	private bool diedByFire = false;
 	private bool alreadyDead = false;
-	protected jumping pos;
+	protected jumping runner;
 	public AudioClip[] deathSound;
 	private AudioSource audio;
 	private AudioSource music;
@@ -18,7 +18,7 @@ public class MinimanDeath : IGameStart {
 	private string achievementDarwinPrizeWinner = "ACHIEVEMENT_ID_PLACEHOLDER";
 
 	void Awake(){
-		pos = GetComponentInChildren<jumping>();
+		runner = GetComponentInChildren<jumping>();
 		audio = GetComponentInChildren<AudioSource>();
 		GameObject o = GameObject.FindGameObjectWithTag("Music");
 		if (o != null){
@@ -32,7 +32,7 @@ public class MinimanDeath : IGameStart {
 		// A rewound run keeps its earlier start position so distance continues rather than
 		// restarting.
 		if (!RandomProvider.isNewReborn) 
-			startPosition = pos.GetXPos();
+			startPosition = runner.GetXPos();
 		InvokeRepeating("UpdateDistance", 0f, 0.05f);
 	}
 
@@ -50,7 +50,7 @@ public class MinimanDeath : IGameStart {
 				RandomProvider.lastTimes[i] = spawners[i].StopSpawning();
 			}
 			RandomProvider.lastTimes[spawners.Length] = meteorSpawner.StopSpawning();
-			pos.StopMovement();
+			runner.StopMovement();
 			if (isMeteorDeath)
 				Social.ReportProgress(achievementDarwinPrizeWinner, 100.0f, (bool success) => {});
 			StartCoroutine(soundEaseOut());
@@ -83,14 +83,14 @@ public class MinimanDeath : IGameStart {
 
 	private void SetLose(){
 		Debug.Log("SetLose");
-		MenuManager.menuManager.MinimanDeathEvent(GetDistance(), pos.GetXPos(), diedByFire);
+		MenuManager.menuManager.MinimanDeathEvent(GetDistance(), runner.GetXPos(), diedByFire);
 		// Deactivating the character also stops the repeating distance updates.
 		gameObject.SetActive(false);
 	}
 
 	public float GetDistance(){
 		if (gameStarted)
-			return pos.GetXPos() - startPosition;
+			return runner.GetXPos() - startPosition;
 		return 0f;
 	}
 

@@ -35,13 +35,13 @@ public class Spawner : MonoBehaviour
 	{
 		CancelInvoke("Spawn");
 		float totalTime = Time.time - startTime;
-		float passedTime = timePeriod - ((totalTime - timeOffset) % timePeriod);
+		float timeToNextSpawn = timePeriod - ((totalTime - timeOffset) % timePeriod);
 		// Before the first spawn, the time left is what remains of the offset.
-		float passedTime2 = timeOffset - totalTime;
+		float timeToFirstSpawn = timeOffset - totalTime;
 		if (totalTime > timeOffset){
-			return passedTime;
+			return timeToNextSpawn;
 		}
-		return passedTime2;
+		return timeToFirstSpawn;
 	}
 
 	private void Spawn()

@@ -23,14 +23,14 @@ public class TribbleEmitter : MonoBehaviour {
 
 	private void StartEmitter(){
 		Debug.Log("Starting Emitter");
-		StartCoroutine(EmitParticle2());
+		StartCoroutine(EmitParticles());
 	}
 
-	private IEnumerator EmitParticle2(){
+	private IEnumerator EmitParticles(){
 		// The count is never reset, so one emitter gives at most 110 particles in its lifetime.
 		while(curParticleIndex < maxParticles){
-			float xBorder = Random.Range(horzForceleft, horzForceright);
-			TribbleHolder.tribbleHolder.GetTribble(emitterPos.position, mass, new Vector2(xBorder, vertForce));
+			float horzForce = Random.Range(horzForceleft, horzForceright);
+			TribbleHolder.tribbleHolder.GetTribble(emitterPos.position, mass, new Vector2(horzForce, vertForce));
 			curParticleIndex += 1;
 			yield return new WaitForSeconds(emittRate);
 		}

@@ -23,7 +23,7 @@ public class jumping : IGameStart
     float currentSpeed;
     bool savedFixedAngle;
     Collider2D collider;
-    RelentlessMove2 rm;
+    RelentlessMove2 relentlessMove;
     SpriteRenderer sprite;
     bool invincibilityMode = false;
     float lastCameraPos = 0f;
@@ -34,7 +34,7 @@ public class jumping : IGameStart
 
     void Awake()
     {
-        rm = FindObjectOfType<RelentlessMove2>();
+        relentlessMove = FindObjectOfType<RelentlessMove2>();
         collider = GetComponent<Collider2D>();
         rb2d = GetComponent<Rigidbody2D>();
         sprite = GetComponent<SpriteRenderer>();
@@ -107,7 +107,7 @@ public class jumping : IGameStart
 
     IEnumerator MoveMinik()
     {
-        lastCameraPos = rm.GetPosition();
+        lastCameraPos = relentlessMove.GetPosition();
 
         if (follow != null)
         {
@@ -118,8 +118,8 @@ public class jumping : IGameStart
         // place relative to it.
         while (invincibilityMode)
         {
-            float deltaPos = rm.GetPosition() - lastCameraPos;
-            lastCameraPos = rm.GetPosition();
+            float deltaPos = relentlessMove.GetPosition() - lastCameraPos;
+            lastCameraPos = relentlessMove.GetPosition();
 
             transform.Translate(deltaPos, 0, 0);
             if (follow != null)
